@@ -1,0 +1,129 @@
+using QuizBowlMatch.Model;
+using QuizBowlMatch.ViewModel;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+
+/// <summary>
+/// Interaction logic for EnterStartingTeamScores.xaml
+/// </summary>
+namespace QuizBowlMatch.Views
+{
+    public partial class EnterStartingTeamScores : Window
+    {
+        private int mQuestionId;
+
+        /// <summary>
+        /// Selects the whole entry only when focus arrives by Tab. Clicking into a box keeps the
+        /// caret where it was clicked.
+        /// </summary>
+        void OnGotKeyboardFocus(object sender, KeyboardFocusChangedEventArgs e)
+        {
+            var textbox = sender as TextBox;
+            if (textbox != null && !textbox.IsReadOnly)
+            {
+                if (e.KeyboardDevice.IsKeyDown(Key.Tab))
+                {
+                    textbox.SelectAll();
+                }
+            }
+        }
+        /// <summary>
+        /// Lists one row per team, up to ten. Teams past the tenth get no row.
+        /// </summary>
+        public EnterStartingTeamScores()
+        {
+            InitializeComponent();
+            // Gives any XAML bindings in this window the shared match data as their source.
+            this.DataContext = AppLogic.gInstance.Data;
+            var sManager = ScoreManager.Instance;
+            var data = AppLogic.gInstance.Data;
+            // Every row is hidden first, then one row is shown per team. Hidden keeps the space of
+            // unused rows, so the layout stays the same size whatever the team count.
+            StackTeam1.Visibility = Visibility.Hidden;
+            StackTeam2.Visibility = Visibility.Hidden;
+            StackTeam3.Visibility = Visibility.Hidden;
+            StackTeam4.Visibility = Visibility.Hidden;
+            StackTeam5.Visibility = Visibility.Hidden;
+            StackTeam6.Visibility = Visibility.Hidden;
+            StackTeam7.Visibility = Visibility.Hidden;
+            StackTeam8.Visibility = Visibility.Hidden;
+            StackTeam9.Visibility = Visibility.Hidden;
+            StackTeam10.Visibility = Visibility.Hidden;
+            // Focus and select-all on the first box mean the operator can type over it at once.
+            if (AppLogic.gInstance.GetNumTeams() > 0)
+            {
+                this.Team1Name.Content = data.TeamsData[0].Name;
+                this.StackTeam1.Visibility = Visibility.Visible;
+                Team1Points.Focus();
+                Team1Points.SelectAll();
+            }
+            if (AppLogic.gInstance.GetNumTeams() > 1)
+            {
+                this.Team2Name.Content = data.TeamsData[1].Name;
+                this.StackTeam2.Visibility = Visibility.Visible;
+            }
+            if (AppLogic.gInstance.GetNumTeams() > 2)
+            {
+                this.Team3Name.Content = data.TeamsData[2].Name;
+                this.StackTeam3.Visibility = Visibility.Visible;
+            }
+            if (AppLogic.gInstance.GetNumTeams() > 3)
+            {
+                this.Team4Name.Content = data.TeamsData[3].Name;
+                this.StackTeam4.Visibility = Visibility.Visible;
+            }
+            if (AppLogic.gInstance.GetNumTeams() > 4)
+            {
+                this.Team5Name.Content = data.TeamsData[4].Name;
+                this.StackTeam5.Visibility = Visibility.Visible;
+            }
+            if (AppLogic.gInstance.GetNumTeams() > 5)
+            {
+                this.Team6Name.Content = data.TeamsData[5].Name;
+                this.StackTeam6.Visibility = Visibility.Visible;
+            }
+            if (AppLogic.gInstance.GetNumTeams() > 6)
+            {
+                this.Team7Name.Content = data.TeamsData[6].Name;
+                this.StackTeam7.Visibility = Visibility.Visible;
+            }
+            if (AppLogic.gInstance.GetNumTeams() > 7)
+            {
+                this.Team8Name.Content = data.TeamsData[7].Name;
+                this.StackTeam8.Visibility = Visibility.Visible;
+            }
+            if (AppLogic.gInstance.GetNumTeams() > 8)
+            {
+                this.Team9Name.Content = data.TeamsData[8].Name;
+                this.StackTeam9.Visibility = Visibility.Visible;
+            }
+            if (AppLogic.gInstance.GetNumTeams() > 9)
+            {
+                this.Team10Name.Content = data.TeamsData[9].Name;
+                this.StackTeam10.Visibility = Visibility.Visible;
+            }
+        }
+
+        private void BtnOk_Click(object sender, RoutedEventArgs e)
+        {
+            var sManager = ScoreManager.Instance;
+            var data = AppLogic.gInstance.Data;
+
+            // Setting DialogResult closes the dialog and returns true to the ShowDialog caller.
+            DialogResult = true;
+        }
+
+        private void BtnCancel_Click(object sender, RoutedEventArgs e)
+        {
+            // Closes the dialog and returns false to the ShowDialog caller.
+            DialogResult = false;
+        }
+        private void TeamPoints_PreviewTextInput(object sender, TextCompositionEventArgs e)
+        {
+            // Marking the event handled drops the typed characters that AppLogic.IsTextAllowed
+            // refuses. This dialog uses a different check from the adjustments dialog.
+            e.Handled = !AppLogic.IsTextAllowed(e.Text);
+        }
+    }
+}
