@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using QuizBowlMatch.Utilities;
-using Xceed.Wpf.Toolkit;
 using MySqlConnector;
 using System.Windows.Controls.Primitives;
 
