@@ -282,8 +282,10 @@ namespace QuizBowlMatch.Model
         [DataMember]
         private int _timeout5Seconds = 300;
 
+        [DataMember]
         public PersonsCollection IndividualsData { get; set; }
 
+        [DataMember]
         public List<TeamData> TeamsData { get; set; }
 
         public RosterData RosterData { get; set; }

@@ -55,6 +55,7 @@ namespace QuizBowlMatch.Views
             {
                 this.Team1Name.Content = data.TeamsData[0].Name;
                 this.StackTeam1.Visibility = Visibility.Visible;
+                Team1Points.Text = sManager.GetInitScore(0).ToString();
                 Team1Points.Focus();
                 Team1Points.SelectAll();
             }
@@ -62,46 +63,55 @@ namespace QuizBowlMatch.Views
             {
                 this.Team2Name.Content = data.TeamsData[1].Name;
                 this.StackTeam2.Visibility = Visibility.Visible;
+                Team2Points.Text = sManager.GetInitScore(1).ToString();
             }
             if (AppLogic.gInstance.GetNumTeams() > 2)
             {
                 this.Team3Name.Content = data.TeamsData[2].Name;
                 this.StackTeam3.Visibility = Visibility.Visible;
+                Team3Points.Text = sManager.GetInitScore(2).ToString();
             }
             if (AppLogic.gInstance.GetNumTeams() > 3)
             {
                 this.Team4Name.Content = data.TeamsData[3].Name;
                 this.StackTeam4.Visibility = Visibility.Visible;
+                Team4Points.Text = sManager.GetInitScore(3).ToString();
             }
             if (AppLogic.gInstance.GetNumTeams() > 4)
             {
                 this.Team5Name.Content = data.TeamsData[4].Name;
                 this.StackTeam5.Visibility = Visibility.Visible;
+                Team5Points.Text = sManager.GetInitScore(4).ToString();
             }
             if (AppLogic.gInstance.GetNumTeams() > 5)
             {
                 this.Team6Name.Content = data.TeamsData[5].Name;
                 this.StackTeam6.Visibility = Visibility.Visible;
+                Team6Points.Text = sManager.GetInitScore(5).ToString();
             }
             if (AppLogic.gInstance.GetNumTeams() > 6)
             {
                 this.Team7Name.Content = data.TeamsData[6].Name;
                 this.StackTeam7.Visibility = Visibility.Visible;
+                Team7Points.Text = sManager.GetInitScore(6).ToString();
             }
             if (AppLogic.gInstance.GetNumTeams() > 7)
             {
                 this.Team8Name.Content = data.TeamsData[7].Name;
                 this.StackTeam8.Visibility = Visibility.Visible;
+                Team8Points.Text = sManager.GetInitScore(7).ToString();
             }
             if (AppLogic.gInstance.GetNumTeams() > 8)
             {
                 this.Team9Name.Content = data.TeamsData[8].Name;
                 this.StackTeam9.Visibility = Visibility.Visible;
+                Team9Points.Text = sManager.GetInitScore(8).ToString();
             }
             if (AppLogic.gInstance.GetNumTeams() > 9)
             {
                 this.Team10Name.Content = data.TeamsData[9].Name;
                 this.StackTeam10.Visibility = Visibility.Visible;
+                Team10Points.Text = sManager.GetInitScore(9).ToString();
             }
         }
 
@@ -109,7 +119,54 @@ namespace QuizBowlMatch.Views
         {
             var sManager = ScoreManager.Instance;
             var data = AppLogic.gInstance.Data;
-
+            int points;
+            // Only shown rows are read, and a box whose text does not parse leaves that team's
+            // starting score unchanged.
+            if (AppLogic.gInstance.GetNumTeams() > 0 && int.TryParse(Team1Points.Text, out points))
+            {
+                sManager.SetInitScore(0, points);
+            }
+            if (AppLogic.gInstance.GetNumTeams() > 1 && int.TryParse(Team2Points.Text, out points))
+            {
+                sManager.SetInitScore(1, points);
+            }
+            if (AppLogic.gInstance.GetNumTeams() > 2 && int.TryParse(Team3Points.Text, out points))
+            {
+                sManager.SetInitScore(2, points);
+            }
+            if (AppLogic.gInstance.GetNumTeams() > 3 && int.TryParse(Team4Points.Text, out points))
+            {
+                sManager.SetInitScore(3, points);
+            }
+            if (AppLogic.gInstance.GetNumTeams() > 4 && int.TryParse(Team5Points.Text, out points))
+            {
+                sManager.SetInitScore(4, points);
+            }
+            if (AppLogic.gInstance.GetNumTeams() > 5 && int.TryParse(Team6Points.Text, out points))
+            {
+                sManager.SetInitScore(5, points);
+            }
+            if (AppLogic.gInstance.GetNumTeams() > 6 && int.TryParse(Team7Points.Text, out points))
+            {
+                sManager.SetInitScore(6, points);
+            }
+            if (AppLogic.gInstance.GetNumTeams() > 7 && int.TryParse(Team8Points.Text, out points))
+            {
+                sManager.SetInitScore(7, points);
+            }
+            if (AppLogic.gInstance.GetNumTeams() > 8 && int.TryParse(Team9Points.Text, out points))
+            {
+                sManager.SetInitScore(8, points);
+            }
+            if (AppLogic.gInstance.GetNumTeams() > 9 && int.TryParse(Team10Points.Text, out points))
+            {
+                sManager.SetInitScore(9, points);
+            }
+            // Totals are derived from the starting scores, so every team is refreshed.
+            foreach (var team in data.TeamsData)
+            {
+                team.RefreshTeamScore();
+            }
             // Setting DialogResult closes the dialog and returns true to the ShowDialog caller.
             DialogResult = true;
         }
