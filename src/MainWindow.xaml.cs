@@ -5,6 +5,7 @@ namespace QuizBowlMatch
     using System.Net.Sockets;
     using System.Windows;
     using System.Windows.Controls;
+    using System.Windows.Data;
     using System.Windows.Input;
     using QuizBowlMatch.Model;
     using QuizBowlMatch.ViewModel;
@@ -59,10 +60,11 @@ namespace QuizBowlMatch
         public void ConvertDataFromInterface()
         {
             TextBox box = Keyboard.FocusedElement as TextBox;
+            BindingExpression binding = box == null ? null : box.GetBindingExpression(TextBox.TextProperty);
 
-            if (box != null && box.GetBindingExpression(TextBox.TextProperty) != null)
+            if (binding != null)
             {
-                box.GetBindingExpression(TextBox.TextProperty).UpdateSource();
+                binding.UpdateSource();
             }
         }
     }

@@ -46,14 +46,6 @@ namespace QuizBowlMatch.Controls
             return dialog.ShowDialog(MainWindow.gInstance) == true ? dialog.FileName : null;
         }
 
-        private void RefreshScores()
-        {
-            foreach (TeamData team in Data.TeamsData)
-            {
-                team.RefreshTeamScore();
-            }
-        }
-
         private void OnOpenSettings(object sender, RoutedEventArgs e)
         {
             string path = AskOpenPath();
@@ -61,7 +53,11 @@ namespace QuizBowlMatch.Controls
 
             // The starting scores come from the file, so every score is worked out again.
             Data.Load(path);
-            RefreshScores();
+
+            foreach (TeamData team in Data.TeamsData)
+            {
+                team.RefreshTeamScore();
+            }
         }
 
         private void OnOpenRoundSettings(object sender, RoutedEventArgs e)

@@ -69,18 +69,14 @@ namespace QuizBowlMatch.Model
             _pubPosY = (double[])teamData._pubPosY.Clone();
             mTeamDimensions = teamData.mTeamDimensions;
             mTeamDimensionsPub = teamData.mTeamDimensionsPub;
-            mScore = teamData.mScore;
 
-            if (teamData.mPlayers != null)
+            TrulyObservableCollection<PersonsData> players = new TrulyObservableCollection<PersonsData>();
+
+            foreach (PersonsData person in teamData.mPlayers)
             {
-                TrulyObservableCollection<PersonsData> players = new TrulyObservableCollection<PersonsData>();
-
-                foreach (PersonsData person in teamData.mPlayers)
-                {
-                    players.Add(new PersonsData(person));
-                }
-                Players = players;
+                players.Add(new PersonsData(person));
             }
+            Players = players;
 
             mDirty = teamData.mDirty;
         }
@@ -233,8 +229,7 @@ namespace QuizBowlMatch.Model
         [OnDeserialized]
         private void OnDeserialized(StreamingContext context)
         {
-            if (mPlayers != null)
-                mPlayers.CollectionChanged += OnPlayersChanged;
+            mPlayers.CollectionChanged += OnPlayersChanged;
         }
 
         protected void OnPropertyChanged(string name)

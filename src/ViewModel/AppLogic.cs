@@ -52,7 +52,7 @@ namespace QuizBowlMatch.ViewModel
 
         public TeamData GetTeamData(int id)
         {
-            if (Data.TeamsData == null || id < 0 || id >= Data.TeamsData.Count)
+            if (id < 0 || id >= Data.TeamsData.Count)
                 return null;
 
             return Data.TeamsData[id];
