@@ -685,8 +685,8 @@ namespace QuizBowlMatch.Model
         /// <summary>
         /// Resizes every team's player list to the players-per-team setting (index plus one) while
         /// keeping existing players. New players are appended as "Empty n", with n counted from 1
-        /// within the team. Their ids are i * players + j, so with 4 players a new third player in
-        /// team 1 gets id 6.
+        /// within the team. Their ids are i * players + j + 1, as InitTeamData gives them, so with 4
+        /// players a new third player in team 1 gets id 7.
         /// </summary>
         public void ReInitPlayers()
         {
@@ -700,7 +700,7 @@ namespace QuizBowlMatch.Model
                 if (td.Players.Count < players)
                 {
                     for (int j = td.Players.Count; j < players; j++)
-                        td.Players.Add(new PersonsData("Empty " + (j + 1), i, j, i * players + j, "", this.FontSize, this.PubFontSize, 0, 0, players));
+                        td.Players.Add(new PersonsData("Empty " + (j + 1), i, j, i * players + j + 1, "", this.FontSize, this.PubFontSize, 0, 0, players));
                 }
 
                 else if (td.Players.Count > players)
@@ -2060,13 +2060,10 @@ namespace QuizBowlMatch.Model
                 // a sibling radio setter and change the index a second time.
                 if (_changingPart)
                     return;
-                _changingPart = true;
 
-                // Returning here leaves _changingPart set. While it is set, all seven radio
-                // setters do nothing, until BonuspartvaluesPartRadioIndex is assigned and clears
-                // it.
                 if (_bonuspartvaluesPartRadioIndex == 0)
                     return;
+                _changingPart = true;
 
                 _bonuspartvaluesPartRadioIndex = 0;
 
@@ -2092,10 +2089,10 @@ namespace QuizBowlMatch.Model
             {
                 if (_changingPart)
                     return;
-                _changingPart = true;
 
                 if (_bonuspartvaluesPartRadioIndex == 1)
                     return;
+                _changingPart = true;
 
                 _bonuspartvaluesPartRadioIndex = 1;
 
@@ -2121,10 +2118,10 @@ namespace QuizBowlMatch.Model
             {
                 if (_changingPart)
                     return;
-                _changingPart = true;
 
                 if (_bonuspartvaluesPartRadioIndex == 2)
                     return;
+                _changingPart = true;
 
                 _bonuspartvaluesPartRadioIndex = 2;
 
@@ -2150,10 +2147,10 @@ namespace QuizBowlMatch.Model
             {
                 if (_changingPart)
                     return;
-                _changingPart = true;
 
                 if (_bonuspartvaluesPartRadioIndex == 3)
                     return;
+                _changingPart = true;
 
                 _bonuspartvaluesPartRadioIndex = 3;
 
@@ -2179,10 +2176,10 @@ namespace QuizBowlMatch.Model
             {
                 if (_changingPart)
                     return;
-                _changingPart = true;
 
                 if (_bonuspartvaluesPartRadioIndex == 4)
                     return;
+                _changingPart = true;
 
                 _bonuspartvaluesPartRadioIndex = 4;
 
@@ -2208,10 +2205,10 @@ namespace QuizBowlMatch.Model
             {
                 if (_changingPart)
                     return;
-                _changingPart = true;
 
                 if (_bonuspartvaluesPartRadioIndex == 5)
                     return;
+                _changingPart = true;
 
                 _bonuspartvaluesPartRadioIndex = 5;
 
@@ -2238,9 +2235,9 @@ namespace QuizBowlMatch.Model
                 if (_changingPart)
                     return;
 
-                _changingPart = true;
                 if (_bonuspartvaluesPartRadioIndex == 6)
                     return;
+                _changingPart = true;
 
 
                 _bonuspartvaluesPartRadioIndex = 6;
@@ -3654,8 +3651,11 @@ namespace QuizBowlMatch.Model
 
                 DataContractJsonSerializer serializer = new DataContractJsonSerializer(typeof(AppData));
 
-                AppData data = (AppData)serializer.ReadObject(loadFile);
-                loadFile.Close();
+                AppData data;
+                using (loadFile)
+                {
+                    data = (AppData)serializer.ReadObject(loadFile);
+                }
 
                 string name = System.IO.Path.GetFileNameWithoutExtension(jsonPath);
                 if (!name.Contains("_data"))
@@ -3760,8 +3760,11 @@ namespace QuizBowlMatch.Model
 
                 DataContractJsonSerializer serializer = new DataContractJsonSerializer(typeof(AppData));
 
-                AppData data = (AppData)serializer.ReadObject(loadFile);
-                loadFile.Close();
+                AppData data;
+                using (loadFile)
+                {
+                    data = (AppData)serializer.ReadObject(loadFile);
+                }
 
                 // Names containing "_data" belong to the per-user layout files written by
                 // Save(path, username). They leave SettingsFile unchanged, so it keeps naming the
@@ -3901,7 +3904,7 @@ namespace QuizBowlMatch.Model
                 this.BonusControlIndex = data._bonusControlIndex;
                 this.BonusQuestionFollowTossupIndex = data._bonusQuestionFollowTossupIndex;
                 // Assigning the radio index through its property during a load also clears
-                // _changingPart, releasing a lock a radio setter may have left set.
+                // _changingPart.
                 this.BonuspartvaluesPartRadioIndex = data._bonuspartvaluesPartRadioIndex;
                 this.Bonuspart1PartBox1 = data._bonuspart1PartBox1;
                 this.Bonuspart2PartBox1 = data._bonuspart2PartBox1;
@@ -4026,8 +4029,10 @@ namespace QuizBowlMatch.Model
             settings.UseSimpleDictionaryFormat = true;
 
             DataContractJsonSerializer serializer = new DataContractJsonSerializer(typeof(RosterData), settings);
-            serializer.WriteObject(saveFile, data);
-            saveFile.Close();
+            using (saveFile)
+            {
+                serializer.WriteObject(saveFile, data);
+            }
             data.ClearDirty();
         }
 
@@ -4040,8 +4045,11 @@ namespace QuizBowlMatch.Model
 
             DataContractJsonSerializer serializer = new DataContractJsonSerializer(typeof(RosterData));
 
-            RosterData data = (RosterData)serializer.ReadObject(loadFile);
-            loadFile.Close();
+            RosterData data;
+            using (loadFile)
+            {
+                data = (RosterData)serializer.ReadObject(loadFile);
+            }
             data.ClearDirty();
 
             return data;
@@ -4075,8 +4083,10 @@ namespace QuizBowlMatch.Model
             settings.UseSimpleDictionaryFormat = true;
 
             DataContractJsonSerializer serializer = new DataContractJsonSerializer(typeof(AppData), settings);
-            serializer.WriteObject(saveFile, this);
-            saveFile.Close();
+            using (saveFile)
+            {
+                serializer.WriteObject(saveFile, this);
+            }
 
             String name = System.IO.Path.GetFileNameWithoutExtension(fullpath);
             // The settings-file name changes only after a complete write, and only for files whose

@@ -48,9 +48,9 @@ namespace QuizBowlMatch.Utilities
                 return 0;
             if (color == Color.Red)
                 return 1;
-            if (color == Color.Yellow)
-                return 2;
             if (color == Color.Green)
+                return 2;
+            if (color == Color.Yellow)
                 return 3;
             if (color == Color.Orange)
                 return 4;
@@ -58,9 +58,9 @@ namespace QuizBowlMatch.Utilities
                 return 5;
             if (color == Color.Red)
                 return 6;
-            if (color == Color.Yellow)
-                return 7;
             if (color == Color.Green)
+                return 7;
+            if (color == Color.Yellow)
                 return 8;
             else
                 return 9;
