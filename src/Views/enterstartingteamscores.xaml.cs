@@ -119,6 +119,7 @@ namespace QuizBowlMatch.Views
         {
             var sManager = ScoreManager.Instance;
             var data = AppLogic.gInstance.Data;
+
             int points;
             // Only shown rows are read, and a box whose text does not parse leaves that team's
             // starting score unchanged.
@@ -162,11 +163,13 @@ namespace QuizBowlMatch.Views
             {
                 sManager.SetInitScore(9, points);
             }
+
             // Totals are derived from the starting scores, so every team is refreshed.
             foreach (var team in data.TeamsData)
             {
                 team.RefreshTeamScore();
             }
+
             // Setting DialogResult closes the dialog and returns true to the ShowDialog caller.
             DialogResult = true;
         }
