@@ -70,7 +70,7 @@ namespace QuizBowlMatch.Model
             return highestId;
         }
 
-        public int GetHightestIndividualId()
+        public int GetHighestIndividualId()
         {
             int highestId = 0;
 

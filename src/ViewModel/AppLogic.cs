@@ -100,7 +100,7 @@ namespace QuizBowlMatch.ViewModel
         /// <summary>
         /// Digits and the minus sign, since adjustments can be negative.
         /// </summary>
-        public static bool IsTextAllowed2(string text)
+        public static bool IsSignedTextAllowed(string text)
         {
             return !gNotDigitsOrMinus.IsMatch(text);
         }

@@ -159,9 +159,9 @@ namespace QuizBowlMatch.Views
         }
         private void TeamPoints_PreviewTextInput(object sender, TextCompositionEventArgs e)
         {
-            // Marking the event handled drops the typed characters that AppLogic.IsTextAllowed2
-            // refuses, so they never reach the box.
-            e.Handled = !AppLogic.IsTextAllowed2(e.Text);
+            // Marking the event handled drops the typed characters that
+            // AppLogic.IsSignedTextAllowed refuses, so they never reach the box.
+            e.Handled = !AppLogic.IsSignedTextAllowed(e.Text);
         }
 
         /// <summary>

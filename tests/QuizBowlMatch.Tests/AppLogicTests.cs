@@ -15,7 +15,7 @@ namespace QuizBowlMatch.Tests
         public void ScoreBoxesAcceptOnlyTheirKeystrokes(string text, bool startingOrBonus, bool adjustment)
         {
             Assert.Equal(startingOrBonus, AppLogic.IsTextAllowed(text));
-            Assert.Equal(adjustment, AppLogic.IsTextAllowed2(text));
+            Assert.Equal(adjustment, AppLogic.IsSignedTextAllowed(text));
         }
     }
 }

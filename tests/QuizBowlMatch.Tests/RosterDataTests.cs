@@ -103,12 +103,12 @@ namespace QuizBowlMatch.Tests
             RosterData roster = new RosterData(3, 2, 5);
 
             Assert.Equal(2, roster.GetHighestTeamId());
-            Assert.Equal(5, roster.GetHightestIndividualId());
+            Assert.Equal(5, roster.GetHighestIndividualId());
 
             RosterData empty = new RosterData(0, 0, 0);
 
             Assert.Equal(0, empty.GetHighestTeamId());
-            Assert.Equal(0, empty.GetHightestIndividualId());
+            Assert.Equal(0, empty.GetHighestIndividualId());
         }
 
         [Fact]

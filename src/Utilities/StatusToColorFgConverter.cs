@@ -7,7 +7,7 @@ using System.Drawing;
 
 namespace QuizBowlMatch.Utilities
 {
-    public class StatusToColorConverter2 : IValueConverter
+    public class StatusToColorFgConverter : IValueConverter
     {
         // need basic convert for one way binding
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
